@@ -188,7 +188,7 @@ namespace ObbeVan
         /// </summary>
         public int ExecuteCommand(int iCommand)
         {
-            if (iCommand == (int)(ExecuteCommandNumbers.TERMINAL_IS_IN_TEST_MODE))
+            if (iCommand == (int)(RentaTia.ExecuteCommand.TerminalIsIntestMode))
             {
                 if (!IsTerminalOpen)
                     return des.COMMAND_FAILED_NO_CONNECTION;
@@ -196,10 +196,10 @@ namespace ObbeVan
                     return (int)(TerminalIsInTestModeReturnValues.YES);
                 return (int)(TerminalIsInTestModeReturnValues.NO);
             }
-            if (iCommand == (int)(ExecuteCommandNumbers.GET_PAYMENT_SOLUTION_INDEX))
+            if (iCommand == (int)(RentaTia.ExecuteCommand.GetPaymentSolutionIndex))
                 return PaymentSolutionIndex;
 
-            if (iCommand == (int)(ExecuteCommandNumbers.ANNUL_PAYMENT))
+            if (iCommand == (int)(RentaTia.ExecuteCommand.AnnulPayment))
             {
                 try
                 {
@@ -213,7 +213,7 @@ namespace ObbeVan
                     _CallbackHandle.LogAsInfo(ErrorMessage);
                 }
             } 
-            else if (iCommand == (int)(ExecuteCommandNumbers.REFUND_PAYMENT))
+            else if (iCommand == (int)(RentaTia.ExecuteCommand.CreditPayment))
             {
                 try
                 {
@@ -224,7 +224,7 @@ namespace ObbeVan
                     ErrorMessage = e.Message;
                     _CallbackHandle.LogAsInfo(ErrorMessage);
                 }
-            } else if (iCommand == (int)(ExecuteCommandNumbers.SHOW_PAYMENT))
+            } else if (iCommand == (int)(RentaTia.ExecuteCommand.FindPayments))
             {
                 ShowPayment();
             }

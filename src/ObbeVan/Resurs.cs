@@ -182,9 +182,9 @@ namespace ObbeVan
             return des.RSSuccess;
         }
         /// <summary>
-        /// Only the test-mode and solution-index queries return their own values. Annul, refund and
-        /// show payment start their work and then fall through to NOT_SUPPORTED with the error
-        /// message set.
+        /// The test-mode and solution-index queries return their own values. Annul, refund and
+        /// show payment return success once their work has started; other numbers are
+        /// NOT_SUPPORTED with the error message set.
         /// </summary>
         public int ExecuteCommand(int iCommand)
         {
@@ -212,6 +212,7 @@ namespace ObbeVan
                     ErrorMessage = e.Message;
                     _CallbackHandle.LogAsInfo(ErrorMessage);
                 }
+                return des.RSSuccess;
             } 
             else if (iCommand == (int)(RentaTia.ExecuteCommand.CreditPayment))
             {
@@ -224,9 +225,11 @@ namespace ObbeVan
                     ErrorMessage = e.Message;
                     _CallbackHandle.LogAsInfo(ErrorMessage);
                 }
+                return des.RSSuccess;
             } else if (iCommand == (int)(RentaTia.ExecuteCommand.FindPayments))
             {
                 ShowPayment();
+                return des.RSSuccess;
             }
             ErrorMessage = "COMMAND NOT " + iCommand + " SUPPORTED";
 
@@ -594,13 +597,13 @@ namespace ObbeVan
         }
 
         /// <summary>
-        /// Cancelling is only accepted in states ordered at or after AnnulPayment. A balance
-        /// session also closes the open payment form.
+        /// Cancelling is accepted in every state after TerminalOpen. A balance session also closes
+        /// the open payment form.
         /// </summary>
         public int TryCancelMakePayment()
         {
             if (!IsTerminalOpen) return des.COMMAND_FAILED_NO_CONNECTION;
-            if (_RunStatus < RunStatusType.AnnulPayment)
+            if (_RunStatus <= RunStatusType.TerminalOpen)
             {
                 ErrorMessage = "FAIL NOT " + _RunStatus.ToString();
                 return (int)(CancelReturnValues.FAIL);
@@ -907,7 +910,10 @@ namespace ObbeVan
             set { m_ErrorMessage = value; }
         }
 
-        public string LastDisplayMessage { get; set; }
+        public string LastDisplayMessage
+        {
+            get { return _CallbackHandle.LastDisplayMessage; }
+        }
         private string LastResponseMessage
         {
             get { return m_LastResponseMessage; }
@@ -1030,7 +1036,7 @@ namespace ObbeVan
                     }
 
                 }
-                SaveTransactionLogs();
+                SaveTransactionLogs(msgData);
                 _CallbackHandle.SendResponseMessage(msgData.ResponseMessage, msgData);
 
             }
@@ -1040,10 +1046,16 @@ namespace ObbeVan
             }
 
         }
-        public void SaveTransactionLogs()
+        /// <summary>
+        /// Below Normal each response is written as an XML file under LogPath, named from the
+        /// receipt reference and the time.
+        /// </summary>
+        public void SaveTransactionLogs(PP_MessageStruct msgData)
         {
             if (_logLevel >= ModeLogLevel.Normal)
                 return;
+            System.IO.Directory.CreateDirectory(_logPath);
+            Zalnovio.Serialization.SerializeToXmlFile(string.Format("{0}{1}_{2:yyyyMMdd_HHmmssfff}.xml", _logPath, _rb.ReceiptReference, DateTime.Now), msgData);
         }
         /// <summary>
         /// The default width is 15, so "ID" is padded with 13 spaces to line receipt values up in
@@ -1073,8 +1085,8 @@ namespace ObbeVan
                 SpecLines.Clear();
             }
             // The price is treated as VAT-inclusive: at 25% VAT vatDiv is 1.25, so a price of 125
-            // gives 100 without VAT and 25 VAT. The VAT figures are per unit while totalAmount is
-            // multiplied by quantity.
+            // gives 100 without VAT and 25 VAT. unitAmountWithoutVat is per unit, while the VAT
+            // and totalAmount are for the whole quantity.
             decimal vatDiv = (100 + cVatPercent)/new decimal(100);
             specLine sl = new specLine()
             {
@@ -1084,7 +1096,7 @@ namespace ObbeVan
                 quantity = cQuantity,
                 unitMeasure = "st",
                 totalAmount = cAmountToPay * cQuantity,
-                totalVatAmount = cAmountToPay - cAmountToPay/vatDiv,
+                totalVatAmount = (cAmountToPay - cAmountToPay/vatDiv) * cQuantity,
                 unitAmountWithoutVat = cAmountToPay / vatDiv,
                 vatPct = cVatPercent
             };

@@ -107,12 +107,11 @@ namespace ObbeVan
                     // The struct is filled from s, whose pointers are freed later, so the
                     // unmanaged copy becomes invalid once this method returns.
                     Marshal.StructureToPtr(s, ptrIn, true);
-                    // The counter is local and starts at zero on every call. A negative result
-                    // therefore leads to exactly one more call, and the second result is not
-                    // checked.
+                    // The counter is local and starts at zero on every call. While the host
+                    // answers negative, the same message is sent again, up to five more times.
                     int intRetryCounter = 0;
                     int iResult = m_CommandCallBack(intCmd, ptrIn, dataSize); // The result of the method that has been invoked is stored into iResult.
-                    if (iResult < 0)
+                    while (iResult < 0 && intRetryCounter < 5)
                     {
                         if (intRetryCounter < 5)
                         {
@@ -120,7 +119,6 @@ namespace ObbeVan
                             iResult = m_CommandCallBack(intCmd, ptrIn, dataSize);
                         }
                     }
-                    // The counter never exceeds 1, so this branch never runs.
                     if (intRetryCounter >= 5)
                     {
                         intRetryCounter = 0;
@@ -190,8 +188,11 @@ namespace ObbeVan
 
         }
 
+        public string LastDisplayMessage { get; private set; }
+
         public void LogAsDisplayInfo(string s, string sResponseOption)
         {
+            LastDisplayMessage = s;
             SendCommandCallBack(CBKMessageType.LogToDisplay, s, IntPtr.Zero, 0, sResponseOption);
         }
 

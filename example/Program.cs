@@ -36,6 +36,9 @@ class Program
 
     static void Main()
     {
+        // Under Mono the payment window would leave its synchronization context on the pool
+        // thread that showed it, and later bank calls on that thread would wait for it forever.
+        System.Windows.Forms.WindowsFormsSynchronizationContext.AutoInstall = false;
         Resurs terminal = new Resurs();
         Console.WriteLine("RegisterCommandCallBack -> {0}", terminal.RegisterCommandCallBack(callback));
         string line;

@@ -113,11 +113,8 @@ namespace ObbeVan
                     int iResult = m_CommandCallBack(intCmd, ptrIn, dataSize); // The result of the method that has been invoked is stored into iResult.
                     while (iResult < 0 && intRetryCounter < 5)
                     {
-                        if (intRetryCounter < 5)
-                        {
-                            intRetryCounter += 1;
-                            iResult = m_CommandCallBack(intCmd, ptrIn, dataSize);
-                        }
+                        intRetryCounter += 1;
+                        iResult = m_CommandCallBack(intCmd, ptrIn, dataSize);
                     }
                     if (intRetryCounter >= 5)
                     {

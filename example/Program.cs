@@ -3,7 +3,7 @@
 // per line from standard input, fields separated by '|':
 //   register|DEVICE|SETTINGS   row|REF|AMOUNT|QTY|VAT%|ARTICLETEXT|ARTICLENO|VALIDATIONKEY
 //   pay|AMOUNT|VAT%|REF   answer|TEXT   command|N[|PARAM]   cancel   stop   settle|ACCOUNT
-//   last|MESSAGETYPE   version   close   wait|SECONDS
+//   last|MESSAGETYPE   version   close   callback   wait|SECONDS
 using System;
 using System.Globalization;
 using System.Runtime.InteropServices;
@@ -59,6 +59,7 @@ class Program
                 case "last": result = terminal.GetLastMessage((CBKMessageType)Enum.Parse(typeof(CBKMessageType), f[1])); break;
                 case "version": result = terminal.GetVersionNumber(); break;
                 case "close": result = terminal.CloseTerminal(); break;
+                case "callback": result = terminal.RegisterCommandCallBack(callback); break;
                 case "wait": System.Threading.Thread.Sleep((int)(Number(f[1]) * 1000)); continue;
                 case "": continue;
                 default: Console.WriteLine("unknown command '{0}'", f[0]); continue;

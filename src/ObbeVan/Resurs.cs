@@ -141,6 +141,7 @@ namespace ObbeVan
                 return (int)(RegisterPPTerminalReturnValues.NOT_DEFINED);
             }
 
+            _rb.NotifyMessage -= new NotifyExceptionMessageEventHandler(IncommingNotifyMessage);
             _rb.NotifyMessage += new NotifyExceptionMessageEventHandler(IncommingNotifyMessage);
 
             if (sComInterFace == null)
@@ -153,11 +154,10 @@ namespace ObbeVan
             // built-in default.
             _urlConnection = sComInterFace;
 
-            SetupAdditionalSettings(sAdditionalSettings);
-
             _isInTestmode = false;
             try
             {
+                SetupAdditionalSettings(sAdditionalSettings);
                 _RunStatus = RunStatusType.RequestOpenTerminal;
                 _CallbackHandle.LogAsDisplayInfo(_RunStatus.ToString());
 
@@ -421,6 +421,10 @@ namespace ObbeVan
                 return (int)(AddReciepRowReturnValues.BAD_INPUT_PARAMS);
             }
 
+            // A new receipt reference starts a new sale, so the default reference stored for an
+            // earlier receipt is dropped.
+            if (_rb.ReceiptReference != cReceiptReference)
+                _rb.DefaultPaymentID = "";
             string CheckResursBankPaymentID = cValidationKey.ToUpper();
             // A zero-amount row whose validation key contains the bank user name, compared without
             // case, carries a payment reference in its article text. That reference is stored as
@@ -597,8 +601,8 @@ namespace ObbeVan
         }
 
         /// <summary>
-        /// Cancelling is accepted in every state after TerminalOpen. A balance session also closes
-        /// the open payment form.
+        /// Cancelling is accepted in every state after TerminalOpen. In a balance session with the
+        /// payment form open, the form is closed and its closing sends the response.
         /// </summary>
         public int TryCancelMakePayment()
         {
@@ -620,7 +624,8 @@ namespace ObbeVan
                         OnCloseShowPayment(this, null);
 
                     }
-                    HandleResponse(false);
+                    else
+                        HandleResponse(false);
                 }
                 else
                 {
@@ -653,10 +658,10 @@ namespace ObbeVan
             }
             else if (_RunStatus > RunStatusType.TerminalOpen)
             {
+                ErrorMessage = "Avbruten av timeout " + _RunStatus.ToString();
                 _RunStatus = RunStatusType.TerminalOpen;
                 try
                 {
-                    ErrorMessage = "Avbruten av timeout " + _RunStatus.ToString();
                     HandleResponse(false);
                 }
                 catch (Exception e)
@@ -722,6 +727,11 @@ namespace ObbeVan
                     // NextRunStatusOnTimer, so the run status stays AnnulPayment.
                     timer.Interval = 200;
                     timer.Enabled = true;
+                }
+                else
+                {
+                    ErrorMessage = "Annullering avbruten";
+                    HandleResponse(false);
                 }
             }
             else if (_RunStatus == RunStatusType.RequestClickAndCollectReference || _RunStatus == RunStatusType.PayInProgress)

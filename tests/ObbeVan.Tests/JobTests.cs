@@ -58,6 +58,11 @@ namespace ObbeVan.Tests
             WaitForPrompt("Kontrollerar order RB-1002");
             Assert.DoesNotContain(Messages, m => m.Text == "Ange Resurs Bank Referens");
             Assert.Single(Diffs("RB-1002", "DEBIT"));
+
+            Row("K2", 50, 1);
+            Pay(50, "K2");
+            WaitForPrompt("Ange Resurs Bank Referens");
+            Assert.Single(Diffs("RB-1002", "DEBIT"));
         }
 
         [Fact]
@@ -174,7 +179,7 @@ namespace ObbeVan.Tests
             Assert.Equal(des.RSSuccess, Terminal.TryStopOngoingProcessAtTimeOut());
             PP_MessageStruct stopped = WaitForResponse();
             Assert.Equal(des.RSError, stopped.ResponseStatus);
-            Assert.Equal("Avbruten av timeout TerminalOpen", stopped.ResponseMessage);
+            Assert.Equal("Avbruten av timeout RequestClickAndCollectReference", stopped.ResponseMessage);
         }
 
         [Fact]

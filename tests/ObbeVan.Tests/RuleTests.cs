@@ -15,6 +15,8 @@ namespace ObbeVan.Tests
             Assert.Equal((int)RegisterPPTerminalReturnValues.NOT_DEFINED, new Resurs().RegisterTerminal("COM1", 0, 0, Settings()));
             Assert.Equal(-4, Terminal.RegisterTerminal(null, 0, 0, Settings()));
             Assert.Equal("*** DeviceString not registered ***", Terminal.GetLastMessage(CBKMessageType.LogAsError));
+            Assert.Equal((int)RegisterPPTerminalReturnValues.TERMINAL_FAIL_OPEN, Terminal.RegisterTerminal("COM1", 0, 0, null));
+            Assert.Equal(des.COMMAND_FAILED_NO_CONNECTION, Terminal.ExecuteCommand((int)RentaTia.ExecuteCommand.TerminalIsIntestMode));
 
             Assert.Equal(des.RSSuccess, Terminal.RegisterTerminal("COM1", 0, 0, Settings().Replace(Password, "fel")));
 

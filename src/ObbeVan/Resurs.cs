@@ -203,6 +203,7 @@ namespace ObbeVan
             {
                 try
                 {
+                    ShowSaldo = false;
                     string displayText = SetupTerminalResponse((int)(DialogTextType.AnnulReference));
                     _CallbackHandle.LogAsDisplayInfo("Ange Resurs Bank Referens", displayText);
                     _RunStatus = RunStatusType.AnnulPayment;
@@ -218,6 +219,8 @@ namespace ObbeVan
             {
                 try
                 {
+                    ShowSaldo = false;
+                    MakeRefund = true;
                     RequestRefundReference();
                 }
                 catch (Exception e)

@@ -104,8 +104,15 @@ namespace ObbeVan.Tests
             Assert.Equal(-100m, (decimal)credit.Element("specLines").Element("totalAmount"));
             Assert.Equal(-20m, (decimal)credit.Element("specLines").Element("totalVatAmount"));
 
+            Messages.Clear();
+            Row("K4", 100, 1);
+            Assert.Equal(des.RSSuccess, PayWith(100, "K4", "RB-1002").ResponseStatus);
+            Messages.Clear();
             Assert.Equal(des.RSSuccess, Terminal.ExecuteCommand((int)RentaTia.ExecuteCommand.CreditPayment));
             WaitForPrompt("Ange Resurs Bank Orderreferens");
+            Terminal.SendResponseOnDialogCommand("RB-1002");
+            Assert.Equal(-100, WaitForResponse().ResponseAmount);
+            Assert.Single(Diffs("RB-1002", "CREDIT"));
         }
 
         [Fact]

@@ -97,6 +97,10 @@ namespace ObbeVan.Tests
         public void AnnulRefusedByTheBankGivesItsReason()
         {
             Open();
+            Pay(0, "K3");
+            Click(WaitForWindow(), null, "Stäng");
+            WaitForResponse();
+            Messages.Clear();
             Terminal.ExecuteCommand((int)RentaTia.ExecuteCommand.AnnulPayment);
             WaitForPrompt("Ange Resurs Bank Referens");
 

@@ -163,7 +163,7 @@ namespace ObbeVan
 
                 // No host round trip is done at this point. Opening is reported as successful
                 // directly, after the settings and connection setup above have completed.
-                HandleOpenTerminalResponse(des.RSSuccess);
+                HandleOpenTerminalResponse(PPTerminalCodes.RSSuccess);
                 
                 _CallbackHandle.LogAsDisplayInfo(_RunStatus.ToString());
 
@@ -179,7 +179,7 @@ namespace ObbeVan
             {
                 _CallbackHandle.LogAsDisplayInfo("Wait For Register Terminal Response");
             }
-            return des.RSSuccess;
+            return PPTerminalCodes.RSSuccess;
         }
         /// <summary>
         /// The test-mode and solution-index queries return their own values. Annul, refund and
@@ -191,7 +191,7 @@ namespace ObbeVan
             if (iCommand == (int)(RentaTia.ExecuteCommand.TerminalIsIntestMode))
             {
                 if (!IsTerminalOpen)
-                    return des.COMMAND_FAILED_NO_CONNECTION;
+                    return PPTerminalCodes.COMMAND_FAILED_NO_CONNECTION;
                 if (_isInTestmode)
                     return (int)(TerminalIsInTestModeReturnValues.YES);
                 return (int)(TerminalIsInTestModeReturnValues.NO);
@@ -213,7 +213,7 @@ namespace ObbeVan
                     ErrorMessage = e.Message;
                     _CallbackHandle.LogAsInfo(ErrorMessage);
                 }
-                return des.RSSuccess;
+                return PPTerminalCodes.RSSuccess;
             } 
             else if (iCommand == (int)(RentaTia.ExecuteCommand.CreditPayment))
             {
@@ -228,11 +228,11 @@ namespace ObbeVan
                     ErrorMessage = e.Message;
                     _CallbackHandle.LogAsInfo(ErrorMessage);
                 }
-                return des.RSSuccess;
+                return PPTerminalCodes.RSSuccess;
             } else if (iCommand == (int)(RentaTia.ExecuteCommand.FindPayments))
             {
                 ShowPayment();
-                return des.RSSuccess;
+                return PPTerminalCodes.RSSuccess;
             }
             ErrorMessage = "COMMAND NOT " + iCommand + " SUPPORTED";
 
@@ -295,10 +295,10 @@ namespace ObbeVan
         {
             PP_MessageStruct msgData = new PP_MessageStruct();
             msgData.ResponseMessage = "";
-            if (iResult == des.RSSuccess)
+            if (iResult == PPTerminalCodes.RSSuccess)
             {
                 _RunStatus = RunStatusType.TerminalOpen;
-                msgData.ResponseStatus = des.RSSuccess;
+                msgData.ResponseStatus = PPTerminalCodes.RSSuccess;
                 msgData.ResponseMessage = "Mode Resurs" + _RunStatus.ToString();
                 string test = "Connection         = " + _logPath + "\n";
                 _CallbackHandle.LogAsStatus(test);
@@ -308,7 +308,7 @@ namespace ObbeVan
             }
             else
             {
-                msgData.ResponseStatus = des.RSError;
+                msgData.ResponseStatus = PPTerminalCodes.RSError;
                 msgData.ResponseMessage = string.Format("*** FAIL To Open Terminal *** \tError: {0} - {1}", iResult, ErrorMessage);
                 _CallbackHandle.SendResponseMessage(msgData.ResponseMessage, msgData);
                 _RunStatus = RunStatusType.NoConnection;
@@ -412,7 +412,7 @@ namespace ObbeVan
 
         public int AddRecieptRow(string cReceiptReference, double cAmountToPay, double cQuantity, int cVaruGrupp, double cVATpercent, string cArticleGroup, string cVarukod, string cArticleText, string cArticleNo, string cBarcode, string cValidationKey, double cDiscountValue, int cDiscountQuantity)
         {
-            if (!IsTerminalOpen) return des.COMMAND_FAILED_NO_CONNECTION;
+            if (!IsTerminalOpen) return PPTerminalCodes.COMMAND_FAILED_NO_CONNECTION;
             if (_RunStatus == RunStatusType.PayInProgress)
             {
                 ErrorMessage = "FAIL " + _RunStatus.ToString();
@@ -439,12 +439,12 @@ namespace ObbeVan
                 _rb.DefaultPaymentID = cArticleText;
             }
             AddSpecLine(cReceiptReference, (decimal)cAmountToPay, (decimal)cQuantity, cVaruGrupp, (decimal)cVATpercent, cArticleGroup, cVarukod, cArticleText, cArticleNo);
-            return des.RSSuccess;
+            return PPTerminalCodes.RSSuccess;
         }
 
         public int StartMakePayment(double Amount, double Vat, double Cashback, string Currency, int CurrencyCode, string ReceiptReference, string Cashier, int IsReversal, string Account)
         {
-            if (!IsTerminalOpen) return des.COMMAND_FAILED_NO_CONNECTION;
+            if (!IsTerminalOpen) return PPTerminalCodes.COMMAND_FAILED_NO_CONNECTION;
             if (_RunStatus == RunStatusType.PayInProgress)
             {
                 ErrorMessage = "FAIL " + _RunStatus.ToString();
@@ -486,7 +486,7 @@ namespace ObbeVan
                 _CallbackHandle.LogAsInfo(ErrorMessage);
                 return -4;
             }
-            return des.RSSuccess;
+            return PPTerminalCodes.RSSuccess;
         }
 
         private void RequestRefundReference()
@@ -553,23 +553,23 @@ namespace ObbeVan
             string responseText = "";
             _DialogOptions.DialogOptions = DialogOptionsType.NoResponseRequired;
             _DialogOptions.MyDialogOptions.Clear();
-            if (RequestNumber == des.RSAnnulReference || RequestNumber == des.RSPin || RequestNumber == des.RSReceiptReference)
+            if (RequestNumber == PPTerminalCodes.RSAnnulReference || RequestNumber == PPTerminalCodes.RSPin || RequestNumber == PPTerminalCodes.RSReceiptReference)
             {
-                if (RequestNumber == des.RSAnnulReference)
+                if (RequestNumber == PPTerminalCodes.RSAnnulReference)
                     responseText = "Ange Resurs Bank Referens";
-                else if (RequestNumber == des.RSPin)
+                else if (RequestNumber == PPTerminalCodes.RSPin)
                     responseText = "Ange Presentkortets Pinkod";
-                else if (RequestNumber == des.RSReceiptReference)
+                else if (RequestNumber == PPTerminalCodes.RSReceiptReference)
                     responseText = "Ange kvittoreferens";
                 else
                     responseText = "ERROR";
                 _DialogOptions.DialogOptions = DialogOptionsType.ResponseTextEntry;
             }
-            else if (RequestNumber == des.RSOkOrCancel)
+            else if (RequestNumber == PPTerminalCodes.RSOkOrCancel)
             {
                 _DialogOptions.AddSelectionOption("0", "Ok");
             }
-            else if (RequestNumber == des.RSConfirmation)
+            else if (RequestNumber == PPTerminalCodes.RSConfirmation)
             {
                 _DialogOptions.AddSelectionOption("0", "TAG EJ UT");
                 _DialogOptions.AddSelectionOption("1", "BEKRÄFTA");
@@ -586,7 +586,7 @@ namespace ObbeVan
                 return responseText;
             }
 
-            if (RequestNumber == des.RSOkOrCancel)
+            if (RequestNumber == PPTerminalCodes.RSOkOrCancel)
             {
                 responseText = "Confirmation";
                 _DialogOptions.DialogOptions = DialogOptionsType.ResponseConfirmation;
@@ -609,7 +609,7 @@ namespace ObbeVan
         /// </summary>
         public int TryCancelMakePayment()
         {
-            if (!IsTerminalOpen) return des.COMMAND_FAILED_NO_CONNECTION;
+            if (!IsTerminalOpen) return PPTerminalCodes.COMMAND_FAILED_NO_CONNECTION;
             if (_RunStatus <= RunStatusType.TerminalOpen)
             {
                 ErrorMessage = "FAIL NOT " + _RunStatus.ToString();
@@ -642,7 +642,7 @@ namespace ObbeVan
                 return -10;
             }
 
-            return des.RSSuccess;
+            return PPTerminalCodes.RSSuccess;
         }
         /// <summary>
         /// A timed-out open drops back to NoConnection. A running operation resets to TerminalOpen
@@ -672,11 +672,11 @@ namespace ObbeVan
                     _CallbackHandle.LogAsInfo("*** FAIL CancelRequest " + e.Message);
                 }
             }
-            return des.RSSuccess;
+            return PPTerminalCodes.RSSuccess;
         }
         public int MakeSettle(string Account)
         {
-            if (!IsTerminalOpen) return des.COMMAND_FAILED_NO_CONNECTION;
+            if (!IsTerminalOpen) return PPTerminalCodes.COMMAND_FAILED_NO_CONNECTION;
             if (_RunStatus != RunStatusType.TerminalOpen)
             {
                 ErrorMessage = "FAIL " + _RunStatus.ToString() + " IN PROCESS";
@@ -717,7 +717,7 @@ namespace ObbeVan
         }
         public int SendResponseOnDialogCommand(string sCommand)
         {
-            if (!IsTerminalOpen) return des.COMMAND_FAILED_NO_CONNECTION;
+            if (!IsTerminalOpen) return PPTerminalCodes.COMMAND_FAILED_NO_CONNECTION;
 
             if (_RunStatus == RunStatusType.AnnulPayment)
             {
@@ -749,7 +749,7 @@ namespace ObbeVan
                         // reported through the callback.
                         ErrorMessage = _rb.LastErrorMessage;
                         HandleResponse(false);
-                        return des.RSSuccess;
+                        return PPTerminalCodes.RSSuccess;
                     }
                     NextRunStatusOnTimer = RunStatusType.RequestClickAndCollectReference;
                 }
@@ -758,7 +758,7 @@ namespace ObbeVan
                     ErrorMessage = "Debitering avbruten";
                     HandleResponse(false);
                 }
-                return des.RSSuccess;
+                return PPTerminalCodes.RSSuccess;
             }
             else if (_RunStatus == RunStatusType.CreditPayment)
             {
@@ -769,7 +769,7 @@ namespace ObbeVan
                     {
                         ErrorMessage = _rb.LastErrorMessage;
                         HandleResponse(false);
-                        return des.RSSuccess;
+                        return PPTerminalCodes.RSSuccess;
                     }
                     NextRunStatusOnTimer = RunStatusType.CreditPayment;
                 }
@@ -778,7 +778,7 @@ namespace ObbeVan
                     ErrorMessage = "Kreditering avbruten";
                     HandleResponse(false);
                 }
-                return des.RSSuccess;
+                return PPTerminalCodes.RSSuccess;
             }
             else
             {
@@ -802,7 +802,7 @@ namespace ObbeVan
                 _CallbackHandle.LogAsInfo(ErrorMessage);
                 return (int)(SendResponseReturnValues.WRONG_ANSWER);
             }
-            return des.RSSuccess;
+            return PPTerminalCodes.RSSuccess;
         }
 
         /// <summary>
@@ -976,9 +976,9 @@ namespace ObbeVan
 
                 RentaTia.PP_MessageStruct msgData = InitNewResponseMessage(ResponseOK);
                 bool AddReceiptFromStore = false;
-                // This compares ResponseStatusType.Success against des.RSSuccess, so the success
+                // This compares ResponseStatusType.Success against PPTerminalCodes.RSSuccess, so the success
                 // branch depends on the two values being equal.
-                if (msgData.ResponseStatus == des.RSSuccess)
+                if (msgData.ResponseStatus == PPTerminalCodes.RSSuccess)
                 {
                     msgData.ResponseCardType = CardType.ResursCC;
                     msgData.ResponseAID = string.Format("{0} - {1}", _rb.PaymentID, msgData.ResponseCardType);

@@ -55,19 +55,19 @@ namespace RentaTia
 	}
 
 	/// <summary>
-	/// Success must equal des.RSSuccess, which HandleResponse compares it with.
+	/// Success must equal PPTerminalCodes.RSSuccess, which HandleResponse compares it with.
 	/// </summary>
 	public enum ResponseStatusType
 	{
-		Incomplete = des.RSError,
-		Success = des.RSSuccess
+		Incomplete = PPTerminalCodes.RSError,
+		Success = PPTerminalCodes.RSSuccess
 	}
 
 	/// <summary>
-	/// Each value is the des request number of the same prompt.
+	/// Each value is the PPTerminalCodes request number of the same prompt.
 	/// </summary>
 	public enum DialogTextType
 	{
-		AnnulReference = des.RSAnnulReference
+		AnnulReference = PPTerminalCodes.RSAnnulReference
 	}
 }

@@ -16,10 +16,10 @@ namespace ObbeVan.Tests
         [Fact]
         public void OpenTerminalReportsSettingsAndOpens()
         {
-            Assert.Equal(des.RSSuccess, Terminal.RegisterTerminal("COM1", 0, 0, Settings("PaymentSolutionIndex=2")));
+            Assert.Equal(PPTerminalCodes.RSSuccess, Terminal.RegisterTerminal("COM1", 0, 0, Settings("PaymentSolutionIndex=2")));
 
             PP_MessageStruct opened = WaitForResponse();
-            Assert.Equal(des.RSSuccess, opened.ResponseStatus);
+            Assert.Equal(PPTerminalCodes.RSSuccess, opened.ResponseStatus);
             Assert.Equal("Mode ResursTerminalOpen", opened.ResponseMessage);
             Assert.Contains("StoreId: 4711", WaitFor(m => m.Type == CBKMessageType.LogAsStatus && m.Text.StartsWith("Settings")).Text);
             Assert.Contains("TestResursBankConnection -- OK", WaitFor(m => m.Type == CBKMessageType.LogAsInfo).Text);
@@ -31,11 +31,11 @@ namespace ObbeVan.Tests
         public void ReceiptRowsBecomeTheSpecLinesOfThePayment()
         {
             Open();
-            Assert.Equal(des.RSSuccess, Row("K0", 999, 1));
+            Assert.Equal(PPTerminalCodes.RSSuccess, Row("K0", 999, 1));
             Row("K1", 125, 2, "Mössa");
             Row("K1", 250, 1, "Jacka");
 
-            Assert.Equal(des.RSSuccess, PayWith(500, "K1", "RB-1001").ResponseStatus);
+            Assert.Equal(PPTerminalCodes.RSSuccess, PayWith(500, "K1", "RB-1001").ResponseStatus);
 
             var lines = Diffs("RB-1001", "DEBIT").Single().Descendants("specLines").ToArray();
             Assert.Equal(new[] { "Mössa", "Jacka" }, lines.Select(l => (string)l.Element("description")));
@@ -52,9 +52,9 @@ namespace ObbeVan.Tests
             Row("K1", 0, 1, "RB-1002", "PCK-KASSA-1");
             Row("K1", 500, 1);
 
-            Assert.Equal(des.RSSuccess, Pay(500, "K1"));
+            Assert.Equal(PPTerminalCodes.RSSuccess, Pay(500, "K1"));
 
-            Assert.Equal(des.RSSuccess, WaitForResponse().ResponseStatus);
+            Assert.Equal(PPTerminalCodes.RSSuccess, WaitForResponse().ResponseStatus);
             WaitForPrompt("Kontrollerar order RB-1002");
             Assert.DoesNotContain(Messages, m => m.Text == "Ange Resurs Bank Referens");
             Assert.Single(Diffs("RB-1002", "DEBIT"));
@@ -71,13 +71,13 @@ namespace ObbeVan.Tests
             Open("StoreReciept=1");
             Row("K1", 300, 1);
 
-            Assert.Equal(des.RSSuccess, Pay(300, "K1"));
+            Assert.Equal(PPTerminalCodes.RSSuccess, Pay(300, "K1"));
             Received prompt = WaitForPrompt("Ange Resurs Bank Referens");
             Assert.Equal(DialogOptionsType.ResponseTextEntry, prompt.OptionsType);
             Terminal.SendResponseOnDialogCommand(" RB-1001 ");
             PP_MessageStruct sale = WaitForResponse();
 
-            Assert.Equal(des.RSSuccess, sale.ResponseStatus);
+            Assert.Equal(PPTerminalCodes.RSSuccess, sale.ResponseStatus);
             Assert.Equal(300, sale.ResponseAmount);
             Assert.Equal("ResursCC-RB-1001 ", sale.ResponseReference);
             Assert.Equal(CardType.ResursCC, sale.ResponseCardType);
@@ -97,7 +97,7 @@ namespace ObbeVan.Tests
 
             PP_MessageStruct refund = PayWith(-100, "K2", "RB-1003");
 
-            Assert.Equal(des.RSSuccess, refund.ResponseStatus);
+            Assert.Equal(PPTerminalCodes.RSSuccess, refund.ResponseStatus);
             Assert.Equal(-100, refund.ResponseAmount);
             Assert.Contains("Kreditering     100.00 SEK", refund.ResponseCustReceiptTxt);
             var credit = Diffs("RB-1003", "CREDIT").Single().Element("paymentSpec");
@@ -106,9 +106,9 @@ namespace ObbeVan.Tests
 
             Messages.Clear();
             Row("K4", 100, 1);
-            Assert.Equal(des.RSSuccess, PayWith(100, "K4", "RB-1002").ResponseStatus);
+            Assert.Equal(PPTerminalCodes.RSSuccess, PayWith(100, "K4", "RB-1002").ResponseStatus);
             Messages.Clear();
-            Assert.Equal(des.RSSuccess, Terminal.ExecuteCommand((int)RentaTia.ExecuteCommand.CreditPayment));
+            Assert.Equal(PPTerminalCodes.RSSuccess, Terminal.ExecuteCommand((int)RentaTia.ExecuteCommand.CreditPayment));
             WaitForPrompt("Ange Resurs Bank Orderreferens");
             Terminal.SendResponseOnDialogCommand("RB-1002");
             Assert.Equal(-100, WaitForResponse().ResponseAmount);
@@ -120,12 +120,12 @@ namespace ObbeVan.Tests
         {
             Open();
 
-            Assert.Equal(des.RSSuccess, Terminal.ExecuteCommand((int)RentaTia.ExecuteCommand.AnnulPayment));
+            Assert.Equal(PPTerminalCodes.RSSuccess, Terminal.ExecuteCommand((int)RentaTia.ExecuteCommand.AnnulPayment));
             WaitForPrompt("Ange Resurs Bank Referens");
             Assert.Equal("Ange Resurs Bank Referens", Terminal.GetLastMessage(CBKMessageType.LogToDisplay));
             Terminal.SendResponseOnDialogCommand("RB-1002");
 
-            Assert.Equal(des.RSSuccess, WaitForResponse().ResponseStatus);
+            Assert.Equal(PPTerminalCodes.RSSuccess, WaitForResponse().ResponseStatus);
             Assert.Single(Diffs("RB-1002", "ANNUL"));
         }
 
@@ -133,7 +133,7 @@ namespace ObbeVan.Tests
         public void BalanceWindowDebitsAndAnnulsAndSendsWhatWasDone()
         {
             Open();
-            Assert.Equal(des.RSSuccess, Pay(0, "K3"));
+            Assert.Equal(PPTerminalCodes.RSSuccess, Pay(0, "K3"));
             Form window = WaitForWindow();
             Assert.Equal(new[] { "RB-1001", "RB-1002" }, Listed(window));
 
@@ -148,7 +148,7 @@ namespace ObbeVan.Tests
             Click(window, null, "Stäng");
 
             PP_MessageStruct balance = WaitForResponse();
-            Assert.Equal(des.RSSuccess, balance.ResponseStatus);
+            Assert.Equal(PPTerminalCodes.RSSuccess, balance.ResponseStatus);
             Assert.Equal("kassa 4711", balance.ResponseMessage);
             Assert.Equal("\nDEBIT Payment RB-1002\nANNUL of payment RB-1001", balance.ResponseCustReceiptTxt);
             Assert.Single(Diffs("RB-1002", "DEBIT"));
@@ -158,7 +158,7 @@ namespace ObbeVan.Tests
         [Fact]
         public void QueriesAnswerFromTheSettings()
         {
-            Assert.Equal(des.COMMAND_FAILED_NO_CONNECTION, Terminal.ExecuteCommand((int)RentaTia.ExecuteCommand.TerminalIsIntestMode));
+            Assert.Equal(PPTerminalCodes.COMMAND_FAILED_NO_CONNECTION, Terminal.ExecuteCommand((int)RentaTia.ExecuteCommand.TerminalIsIntestMode));
             Open("PaymentSolutionIndex=2");
 
             Assert.Equal((int)TerminalIsInTestModeReturnValues.NO, Terminal.ExecuteCommand((int)RentaTia.ExecuteCommand.TerminalIsIntestMode));
@@ -177,15 +177,15 @@ namespace ObbeVan.Tests
 
             Pay(100, "K1");
             WaitForPrompt("Ange Resurs Bank Referens");
-            Assert.Equal(des.RSSuccess, Terminal.TryCancelMakePayment());
+            Assert.Equal(PPTerminalCodes.RSSuccess, Terminal.TryCancelMakePayment());
             Assert.Equal("RequestClickAndCollectReference Avbruten av användare ", WaitForResponse().ResponseMessage);
 
             Messages.Clear();
             Pay(100, "K1");
             WaitForPrompt("Ange Resurs Bank Referens");
-            Assert.Equal(des.RSSuccess, Terminal.TryStopOngoingProcessAtTimeOut());
+            Assert.Equal(PPTerminalCodes.RSSuccess, Terminal.TryStopOngoingProcessAtTimeOut());
             PP_MessageStruct stopped = WaitForResponse();
-            Assert.Equal(des.RSError, stopped.ResponseStatus);
+            Assert.Equal(PPTerminalCodes.RSError, stopped.ResponseStatus);
             Assert.Equal("Avbruten av timeout RequestClickAndCollectReference", stopped.ResponseMessage);
         }
 
@@ -196,7 +196,7 @@ namespace ObbeVan.Tests
             Pay(0, "K3");
             Form window = WaitForWindow();
 
-            Assert.Equal(des.RSSuccess, Terminal.TryCancelMakePayment());
+            Assert.Equal(PPTerminalCodes.RSSuccess, Terminal.TryCancelMakePayment());
 
             Assert.Equal("kassa 4711", WaitForResponse().ResponseMessage);
             WaitFor(m => m.Text == "PayInProgress Avbruten av användare ");
@@ -206,7 +206,7 @@ namespace ObbeVan.Tests
         [Fact]
         public void SettleIsNotSupported()
         {
-            Assert.Equal(des.COMMAND_FAILED_NO_CONNECTION, Terminal.MakeSettle(""));
+            Assert.Equal(PPTerminalCodes.COMMAND_FAILED_NO_CONNECTION, Terminal.MakeSettle(""));
             Open();
 
             Assert.Equal((int)PPTerminalReturnValues.NOT_SUPPORTED, Terminal.MakeSettle(""));
@@ -221,7 +221,7 @@ namespace ObbeVan.Tests
             Assert.Equal(1, Terminal.CloseTerminal());
 
             WaitFor(m => m.Text == "Terminal Closed");
-            Assert.Equal(des.COMMAND_FAILED_NO_CONNECTION, Pay(100, "K1"));
+            Assert.Equal(PPTerminalCodes.COMMAND_FAILED_NO_CONNECTION, Pay(100, "K1"));
             Assert.Equal("Terminal Is Not Open", Terminal.GetLastMessage(CBKMessageType.LogAsError));
             RegisterCallback();
             Open();

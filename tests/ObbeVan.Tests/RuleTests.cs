@@ -16,12 +16,12 @@ namespace ObbeVan.Tests
             Assert.Equal(-4, Terminal.RegisterTerminal(null, 0, 0, Settings()));
             Assert.Equal("*** DeviceString not registered ***", Terminal.GetLastMessage(CBKMessageType.LogAsError));
             Assert.Equal((int)RegisterPPTerminalReturnValues.TERMINAL_FAIL_OPEN, Terminal.RegisterTerminal("COM1", 0, 0, null));
-            Assert.Equal(des.COMMAND_FAILED_NO_CONNECTION, Terminal.ExecuteCommand((int)RentaTia.ExecuteCommand.TerminalIsIntestMode));
+            Assert.Equal(PPTerminalCodes.COMMAND_FAILED_NO_CONNECTION, Terminal.ExecuteCommand((int)RentaTia.ExecuteCommand.TerminalIsIntestMode));
 
-            Assert.Equal(des.RSSuccess, Terminal.RegisterTerminal("COM1", 0, 0, Settings().Replace(Password, "fel")));
+            Assert.Equal(PPTerminalCodes.RSSuccess, Terminal.RegisterTerminal("COM1", 0, 0, Settings().Replace(Password, "fel")));
 
             WaitFor(m => m.Type == CBKMessageType.LogAsWarning && m.Text == "Can't currently connect to Resurs Bank");
-            Assert.Equal(des.RSSuccess, WaitForResponse().ResponseStatus);
+            Assert.Equal(PPTerminalCodes.RSSuccess, WaitForResponse().ResponseStatus);
         }
 
         [Fact]
@@ -45,7 +45,7 @@ namespace ObbeVan.Tests
 
             PP_MessageStruct sale = PayWith(400, "K1", "RB-1001");
 
-            Assert.Equal(des.RSSuccess, sale.ResponseStatus);
+            Assert.Equal(PPTerminalCodes.RSSuccess, sale.ResponseStatus);
             Assert.True(string.IsNullOrEmpty(sale.ResponseStoreReceiptTxt));
             var spec = Diffs("RB-1001", "DEBIT").Single().Element("paymentSpec");
             var line = spec.Elements("specLines").Single();
@@ -64,7 +64,7 @@ namespace ObbeVan.Tests
             Assert.Equal((int)SendResponseReturnValues.COMMAND_FAILED_WRONG_PLACE, Terminal.SendResponseOnDialogCommand("RB-1001"));
 
             PP_MessageStruct unknown = PayWith(600, "K1", "RB-9999");
-            Assert.Equal(des.RSError, unknown.ResponseStatus);
+            Assert.Equal(PPTerminalCodes.RSError, unknown.ResponseStatus);
             Assert.Equal("PaymentID RB-9999 NOT FOUND see log for more details", unknown.ResponseMessage);
             Messages.Clear();
             Assert.StartsWith("PaymentID RB-1003 order is already fully paid", PayWith(600, "K1", "RB-1003").ResponseMessage);
@@ -88,7 +88,7 @@ namespace ObbeVan.Tests
             Assert.Equal("PaymentID RB-9999 NOT FOUND see log for more details", PayWith(-100, "K2", "RB-9999").ResponseMessage);
             Messages.Clear();
             PP_MessageStruct refused = PayWith(-100, "K2", "RB-1001");
-            Assert.Equal(des.RSError, refused.ResponseStatus);
+            Assert.Equal(PPTerminalCodes.RSError, refused.ResponseStatus);
             Assert.Contains("Payment RB-1001 is not debited and can't be credited", refused.ResponseMessage);
             Assert.Empty(Diffs("RB-1001", "CREDIT"));
         }
@@ -107,7 +107,7 @@ namespace ObbeVan.Tests
             Terminal.SendResponseOnDialogCommand("RB-1003");
 
             PP_MessageStruct refused = WaitForResponse();
-            Assert.Equal(des.RSError, refused.ResponseStatus);
+            Assert.Equal(PPTerminalCodes.RSError, refused.ResponseStatus);
             Assert.Equal("Payment RB-1003 is debited and can't be annulled: credit it instead", refused.ResponseMessage);
             Assert.Empty(Diffs("RB-1003", "ANNUL"));
         }

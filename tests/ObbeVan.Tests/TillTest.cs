@@ -118,7 +118,7 @@ namespace ObbeVan.Tests
         /// </summary>
         protected void Open(string extra = "")
         {
-            Assert.Equal(des.RSSuccess, Terminal.RegisterTerminal("COM1", 0, 0, Settings(extra)));
+            Assert.Equal(PPTerminalCodes.RSSuccess, Terminal.RegisterTerminal("COM1", 0, 0, Settings(extra)));
             WaitForResponse();
             lock (Messages)
                 Messages.Clear();
@@ -166,9 +166,9 @@ namespace ObbeVan.Tests
         /// </summary>
         protected PP_MessageStruct PayWith(double amount, string reference, string paymentId)
         {
-            Assert.Equal(des.RSSuccess, Pay(amount, reference));
+            Assert.Equal(PPTerminalCodes.RSSuccess, Pay(amount, reference));
             WaitForPrompt(amount < 0 ? "Ange Resurs Bank Orderreferens" : "Ange Resurs Bank Referens");
-            Assert.Equal(des.RSSuccess, Terminal.SendResponseOnDialogCommand(paymentId));
+            Assert.Equal(PPTerminalCodes.RSSuccess, Terminal.SendResponseOnDialogCommand(paymentId));
             return WaitForResponse();
         }
 

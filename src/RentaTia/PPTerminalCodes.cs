@@ -4,7 +4,7 @@ namespace RentaTia
 	/// Return values and dialog request numbers shared with the host. Success is 1 and every
 	/// failure is a distinct negative number.
 	/// </summary>
-	public static class des
+	public static class PPTerminalCodes
 	{
 		public const int RSSuccess = 1;
 		public const int RSError = -1;

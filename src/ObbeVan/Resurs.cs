@@ -300,8 +300,7 @@ namespace ObbeVan
                 _RunStatus = RunStatusType.TerminalOpen;
                 msgData.ResponseStatus = PPTerminalCodes.RSSuccess;
                 msgData.ResponseMessage = "Mode Resurs" + _RunStatus.ToString();
-                string test = "Connection         = " + _logPath + "\n";
-                _CallbackHandle.LogAsStatus(test);
+                _CallbackHandle.LogAsStatus("Connection         = " + _logPath + "\n");
                 if (_isInTestmode)
                     _CallbackHandle.LogAsWarning("**** TERMINAL HOST IN TEST MODE **** HostIpAddress");
                 _CallbackHandle.SendResponseMessage(msgData.ResponseMessage, msgData);
@@ -388,10 +387,10 @@ namespace ObbeVan
             }
             else if (key.CompareTo(CPaymentSolutionIndex) == 0 && value.Length > 0)
             {
-                int iLog = 1;
-                if (!int.TryParse(value, out iLog))
-                    iLog = (1);
-                PaymentSolutionIndex = iLog;
+                int iSolutionIndex = 1;
+                if (!int.TryParse(value, out iSolutionIndex))
+                    iSolutionIndex = 1;
+                PaymentSolutionIndex = iSolutionIndex;
             }
             else if (key.CompareTo(CUseStoreReciept) == 0 && value.Length > 0)
             {
@@ -428,11 +427,11 @@ namespace ObbeVan
             // earlier receipt is dropped.
             if (_rb.ReceiptReference != cReceiptReference)
                 _rb.DefaultPaymentID = "";
-            string CheckResursBankPaymentID = cValidationKey.ToUpper();
+            string upperValidationKey = cValidationKey.ToUpper();
             // A zero-amount row whose validation key contains the bank user name, compared without
             // case, carries a payment reference in its article text. That reference is stored as
             // the default for the next payment.
-            if (cAmountToPay == 0 && CheckResursBankPaymentID.Contains(_rb.UserName.ToUpper()))
+            if (cAmountToPay == 0 && upperValidationKey.Contains(_rb.UserName.ToUpper()))
             {
                 // Request for show payment and cValidationKey contains Resurs BankUser name
                 _CallbackHandle.LogAsInfo("Resurs CC Referens " + cArticleText);
@@ -704,7 +703,7 @@ namespace ObbeVan
             }
             Dispose();
 
-            return 1;
+            return PPTerminalCodes.RSSuccess;
         }
 
         public int RegisterCommandCallBack(NativeResponseCallback CommandCallBack)

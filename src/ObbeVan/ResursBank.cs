@@ -101,15 +101,15 @@ namespace ObbeVan
                 NotifyMessage(message, exception);
         }
 
-        private string _mStatusMessage = "";
+        private string _statusMessage = "";
 
         public string StatusMessage
         {
-            get { return _mStatusMessage; }
+            get { return _statusMessage; }
             set
             {
-                _mStatusMessage = value;
-                OnNotifyMessage(_mStatusMessage);
+                _statusMessage = value;
+                OnNotifyMessage(_statusMessage);
             }
         }
 
@@ -209,16 +209,16 @@ namespace ObbeVan
                 // Creates the binding with credential-only transport but then switches it to
                 // Transport mode, so the final mode is Transport with Basic credentials. The
                 // buffer sizes must match each other for BasicHttpBinding to accept them.
-                var _basicHttpBinding = new BasicHttpBinding(BasicHttpSecurityMode.TransportCredentialOnly);
-                _basicHttpBinding.Security.Transport.ClientCredentialType = HttpClientCredentialType.Basic;
-                _basicHttpBinding.Security.Transport.ProxyCredentialType = HttpProxyCredentialType.None;
-                _basicHttpBinding.Security.Transport.Realm = string.Empty;
-                _basicHttpBinding.Security.Mode = BasicHttpSecurityMode.Transport;
-                _basicHttpBinding.Name = "AfterShopFlowWebServiceImplPortBinding";
-                _basicHttpBinding.MaxBufferPoolSize = 64000000;
-                _basicHttpBinding.MaxBufferSize = 64000000;
-                _basicHttpBinding.MaxReceivedMessageSize = 64000000;
-                Client = new AfterShopFlowWebServiceClient(_basicHttpBinding, endpointAddress);
+                var basicHttpBinding = new BasicHttpBinding(BasicHttpSecurityMode.TransportCredentialOnly);
+                basicHttpBinding.Security.Transport.ClientCredentialType = HttpClientCredentialType.Basic;
+                basicHttpBinding.Security.Transport.ProxyCredentialType = HttpProxyCredentialType.None;
+                basicHttpBinding.Security.Transport.Realm = string.Empty;
+                basicHttpBinding.Security.Mode = BasicHttpSecurityMode.Transport;
+                basicHttpBinding.Name = "AfterShopFlowWebServiceImplPortBinding";
+                basicHttpBinding.MaxBufferPoolSize = 64000000;
+                basicHttpBinding.MaxBufferSize = 64000000;
+                basicHttpBinding.MaxReceivedMessageSize = 64000000;
+                Client = new AfterShopFlowWebServiceClient(basicHttpBinding, endpointAddress);
 
                 Client.ClientCredentials.UserName.UserName = _userName;
                 Client.ClientCredentials.UserName.Password = _password;
@@ -283,9 +283,9 @@ namespace ObbeVan
             var paymentLimit = Payment.limit;
 
             // Only DEBIT diffs count as paid; CREDIT and other diff types are ignored here.
-            var debitCreditList = Payment.paymentDiffs.Select(x => x).Where(x => x.type == paymentDiffType.DEBIT);
-            var specLineSum = debitCreditList.Aggregate(0m, (acc, x) => acc + x.paymentSpec.totalAmount);
-            _restOrderAmount = paymentLimit - specLineSum;
+            var debitList = Payment.paymentDiffs.Where(x => x.type == paymentDiffType.DEBIT);
+            var debitSum = debitList.Aggregate(0m, (acc, x) => acc + x.paymentSpec.totalAmount);
+            _restOrderAmount = paymentLimit - debitSum;
 
             string s = string.Format("PaymentID {0} order limit {1} ", PaymentID,
                                        paymentLimit.ToString("N2"));
@@ -294,9 +294,9 @@ namespace ObbeVan
             {
                 s += string.Format(" order amount {0}", Payment.totalAmount.ToString("N2"));
             }
-            if (specLineSum != 0)
+            if (debitSum != 0)
             {
-                s += string.Format(" paid {0}", specLineSum.ToString("N2"));
+                s += string.Format(" paid {0}", debitSum.ToString("N2"));
             }
             if (_restOrderAmount != paymentLimit)
             {
@@ -305,7 +305,7 @@ namespace ObbeVan
             StatusMessage = s;
             // Equal or overpaid both count as complete, so a rest of zero or below blocks further
             // finalizing.
-            if (paymentLimit > specLineSum)
+            if (paymentLimit > debitSum)
             {
                 return false;
             }
@@ -316,7 +316,7 @@ namespace ObbeVan
         {
             try
             {
-                paymentSpec _paymentSpec = GetPaymentSpec();
+                paymentSpec paymentSpec = GetPaymentSpec();
                 // Invoice payments need a debit id; other payment methods send null.
                 string debitId = Payment.paymentMethodType == paymentMethodType.INVOICE
                     ? PaymentID + "-1"
@@ -324,7 +324,7 @@ namespace ObbeVan
 
                 Client.finalizePayment(PaymentID,
                                        ReceiptReference,
-                                       _paymentSpec,
+                                       paymentSpec,
                                        _createdBy,
                                        null,
                                        null,
@@ -475,19 +475,19 @@ namespace ObbeVan
                         specLine.unitAmountWithoutVat *= -1;
                     }
 
-                    paymentSpec _paymentSpec = GetPaymentSpec();
+                    paymentSpec paymentSpec = GetPaymentSpec();
 
                     // For invoices the credit id includes the receipt reference, so each receipt
                     // credited against the same payment gets its own id.
-                    string debitId = Payment.paymentMethodType == paymentMethodType.INVOICE
+                    string creditNoteId = Payment.paymentMethodType == paymentMethodType.INVOICE
                     ? PaymentID + "-" + ReceiptReference
                     : null;
 
                     Client.creditPayment(PaymentID,
                                         ReceiptReference,
-                                        _paymentSpec,
+                                        paymentSpec,
                                         _createdBy,
-                                        debitId, 
+                                        creditNoteId, 
                                         null, 
                                         null);
 
@@ -509,13 +509,13 @@ namespace ObbeVan
         /// </summary>
         private paymentSpec GetPaymentSpec()
         {
-            var VatAmount = _specLines.Sum(x => x.totalVatAmount);
+            var vatAmount = _specLines.Sum(x => x.totalVatAmount);
             var paymentSpec = new paymentSpec
             {
 
                 specLines = _specLines.ToArray(),
                 totalAmount = _totalAmount,
-                totalVatAmount = VatAmount,
+                totalVatAmount = vatAmount,
                 totalVatAmountSpecified = true
 
             };
@@ -565,9 +565,8 @@ namespace ObbeVan
             catch (Exception exception)
             {
                 OnNotifyException("**** Client.findPayments ", exception);
-                var basicPayments = new basicPayment[0];
                 LastErrorMessage = exception.Message;
-                return basicPayments;
+                return new basicPayment[0];
             }
         }
 

@@ -116,10 +116,6 @@ namespace ObbeVan
                         intRetryCounter += 1;
                         iResult = m_CommandCallBack(intCmd, ptrIn, dataSize);
                     }
-                    if (intRetryCounter >= 5)
-                    {
-                        intRetryCounter = 0;
-                    }
                 }
                 finally
                 {
@@ -234,7 +230,7 @@ namespace ObbeVan
 
         public Boolean IsNull()
         {
-            return (m_CommandCallBack == null) ? true : false;
+            return m_CommandCallBack == null;
         }
 
         /// <summary>
@@ -256,10 +252,8 @@ namespace ObbeVan
             {
                 // The address arrives as a 32-bit integer, so only pointers that fit in 32 bits
                 // can be passed in. Zero unregisters the callback.
-                IntPtr pCallback = new IntPtr(callbackPointer);
-                NativeResponseCallback delegateCallback = (NativeResponseCallback)Marshal.GetDelegateForFunctionPointer(
-                pCallback, typeof(NativeResponseCallback));
-                m_CommandCallBack = delegateCallback;
+                m_CommandCallBack = (NativeResponseCallback)Marshal.GetDelegateForFunctionPointer(
+                new IntPtr(callbackPointer), typeof(NativeResponseCallback));
 
             }
             else
